@@ -81,9 +81,8 @@ public class Player : MonoBehaviour
                 rigidbody2D.AddForce(Vector2.up * 35);
             fuel = fuel - 2;
         }
-        // Integer division: full fuel 500 gives scale 1, and anything below 300 gives 0, hiding
-        // the gauge.
-        int gaugeLevel = fuel / 300;
+        // The gauge follows the fuel: 1 when full, 0 when empty.
+        float gaugeLevel = fuel / 500f;
         Vector3 gaugeScale = Guithing.transform.localScale;
         gaugeScale.y = gaugeLevel;
         Guithing.transform.localScale = gaugeScale;

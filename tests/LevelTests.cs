@@ -36,7 +36,7 @@ public class LevelTests
     public void JetpackSpendsFuelAndNeedsTwo()
     {
         // 94 of these frames fly the jetpack.
-        Assert.StartsWith("player (0.0, 11.8, 0.0) scale 1 fuel 312 ", Run("Jump", 100));
+        Assert.StartsWith("player (0.0, 11.8, 0.0) scale 1 fuel 312 gauge 0.624 ", Run("Jump", 100));
         Level.script.fuel = 1;
         Assert.Contains("fuel 1 ", Run("Jump", 30));
     }
