@@ -68,6 +68,7 @@ public class LevelTests
         Run("Horizontal=-1", 25);
         Run("Pick Up");
         Run("Jump", 20);
+        // A held Reset reloads once.
         Assert.Equal("player (0.1, 0.5, 0.0) scale 1 fuel 500 gauge 1 junk (-3.0, 0.5, 0.0)", Run("Horizontal=1,Reset", 2));
     }
 }
