@@ -1,4 +1,4 @@
-// Plays the Unity engine's part: builds the level, runs a frame a line.
+// Plays the Unity engine's part.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -12,7 +12,7 @@ public static class Level
 
     static GameObject Box(string name, float x, float y, float size)
     {
-        GameObject box = new GameObject(name);
+        GameObject box = new(name);
         box.transform.position = new(x, y, 0);
         box.AddComponent<Collider2D>().size = new(size, size);
         return box;
@@ -51,7 +51,6 @@ public static class Level
         pickUp.Start();
     }
 
-    // Holds what the line names; returns the line to print.
     public static string Frame(string line)
     {
         Input.last = Input.held;

@@ -31,6 +31,8 @@ public class Player : MonoBehaviour
         Vector3 position = transform.position;
         position.x = newX;
         transform.position = position;
+        animator.SetBool("Walk", false);
+        animator.SetBool("WalkStop", false);
         if (Input.GetAxis("Horizontal") == 0)
             animator.SetBool("WalkStop", true);
         else if (Input.GetAxis("Horizontal") < 0)
@@ -65,6 +67,8 @@ public class Player : MonoBehaviour
         distance2 = Mathf.Abs(hit2.point.y - raycastPoint2.transform.position.y);
         hit3 = Physics2D.Raycast(raycastPoint3.transform.position, -Vector2.up);
         distance3 = Mathf.Abs(hit3.point.y - raycastPoint3.transform.position.y);
+        animator.SetBool("fromJetpack", false);
+        animator.SetBool("toJetpack", false);
         // A zero distance from any of the three downward rays counts as standing on the ground.
         if (distance1 == 0 || distance2 == 0 || distance3 == 0)
             animator.SetBool("fromJetpack", true);

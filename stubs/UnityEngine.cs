@@ -70,7 +70,6 @@ public class Transform : Component
     Vector3 offset;
     Transform up;
     public Vector3 localScale = new(1, 1, 1);
-    // A child keeps its offset.
     public Vector3 position
     {
         get { return up == null ? offset : up.position + offset; }
@@ -104,7 +103,6 @@ public class Animator : Component
 
 public static class Input
 {
-    // Held buttons are 1.
     public static Dictionary<string, float> held = new(), last = held;
     public static float GetAxis(string name) => held.GetValueOrDefault(name);
     public static bool GetButton(string name) => held.ContainsKey(name);

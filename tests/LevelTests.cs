@@ -2,7 +2,6 @@ using Xunit;
 
 public class LevelTests
 {
-    // Returns the last line printed.
     static string Run(string line, int frames = 1)
     {
         for (int i = 1; i < frames; i++)
