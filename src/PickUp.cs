@@ -35,10 +35,9 @@ public class PickUp : MonoBehaviour
         {
             // Runs after Update, so the junk sits 1.5 units above the player's already-moved
             // position each frame.
-            float a = player.transform.position.y + 1.5f;
-            Vector3 b = junk.transform.position;
-            b.y = a;
-            junk.transform.position = b;
+            Vector3 position = junk.transform.position;
+            position.y = player.transform.position.y + 1.5f;
+            junk.transform.position = position;
         }
         if (junk != null && haveJunk && Input.GetButtonDown("LetGo"))
         {
