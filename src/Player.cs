@@ -27,9 +27,8 @@ public class Player : MonoBehaviour
         RaycastHit2D hit3;
         float distance3;
         // Moves by 0.1 units per frame at full axis input, so speed depends on frame rate.
-        float newX = transform.position.x + Input.GetAxis("Horizontal") * 0.1f;
         Vector3 position = transform.position;
-        position.x = newX;
+        position.x += Input.GetAxis("Horizontal") * 0.1f;
         transform.position = position;
         animator.SetBool("Walk", false);
         animator.SetBool("WalkStop", false);
@@ -42,9 +41,8 @@ public class Player : MonoBehaviour
             {
                 // Negating scale.x mirrors the sprite; facingLeft keeps this to one flip per
                 // direction change.
-                float flippedX = -transform.localScale.x;
                 Vector3 scale = transform.localScale;
-                scale.x = flippedX;
+                scale.x = -scale.x;
                 transform.localScale = scale;
                 facingLeft = true;
             }
@@ -54,9 +52,8 @@ public class Player : MonoBehaviour
             animator.SetBool("Walk", true);
             if (facingLeft)
             {
-                float flippedX = -transform.localScale.x;
                 Vector3 scale = transform.localScale;
-                scale.x = flippedX;
+                scale.x = -scale.x;
                 transform.localScale = scale;
                 facingLeft = false;
             }
@@ -86,9 +83,8 @@ public class Player : MonoBehaviour
             fuel = fuel - 2;
         }
         // The gauge follows the fuel: 1 when full, 0 when empty.
-        float gaugeLevel = fuel / 500f;
         Vector3 gaugeScale = Guithing.transform.localScale;
-        gaugeScale.y = gaugeLevel;
+        gaugeScale.y = fuel / 500f;
         Guithing.transform.localScale = gaugeScale;
     }
     public virtual void OnTriggerEnter2D(Collider2D collider)
